@@ -123,6 +123,11 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static int FloorToInt(float f) => (int)Math.Floor(f);
+    }
+
     public static class Random
     {
         private static readonly System.Random Source = new System.Random();

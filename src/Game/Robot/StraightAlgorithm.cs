@@ -10,9 +10,7 @@ namespace Modular.Game.Robot
         public Vector3Int NextPosition(Robot robot)
         {
             var currentPosition = robot.transform.position + robot.transform.up * 1f;
-            // The cast truncates toward zero, so negative coordinates round up, for example -0.5
-            // becomes 0.
-            return new Vector3Int((int)currentPosition.x, (int)currentPosition.y, 0);
+            return new Vector3Int(Mathf.FloorToInt(currentPosition.x), Mathf.FloorToInt(currentPosition.y), 0);
         }
     }
 }
