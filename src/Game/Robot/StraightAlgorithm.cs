@@ -9,8 +9,8 @@ namespace Modular.Game.Robot
     {
         public Vector3Int NextPosition(Robot robot)
         {
-            var currentPosition = robot.transform.position + robot.transform.up * 1f;
-            return new Vector3Int(Mathf.FloorToInt(currentPosition.x), Mathf.FloorToInt(currentPosition.y), 0);
+            var targetPosition = robot.transform.position + robot.transform.up * 1f;
+            return new Vector3Int(Mathf.FloorToInt(targetPosition.x), Mathf.FloorToInt(targetPosition.y), 0);
         }
     }
 }
