@@ -25,10 +25,10 @@ namespace Modular.Game.Generation
 
             // Index 0 is the main resource with weight 1. For example, with one extra ore at
             // appearRate 0.25 it comes up about 0.25/1.25, or 20 percent, of the time.
-            var randomPicker = new List<float>() { 1f };
-            randomPicker.AddRange(fieldConfig.otherResources.Select(resource => resource.appearRate));
+            var weights = new List<float>() { 1f };
+            weights.AddRange(fieldConfig.otherResources.Select(resource => resource.appearRate));
 
-            // This list must keep the same order as randomPicker, so that a picked index maps to
+            // This list must keep the same order as weights, so that a picked index maps to
             // the matching resource.
             var resources = new List<ResourceConfig>() { fieldConfig.mainResource };
             resources.AddRange(fieldConfig.otherResources);
@@ -45,7 +45,7 @@ namespace Modular.Game.Generation
                 {
                     // The weight array is rebuilt for every wall cell, and it never changes inside
                     // the loop.
-                    var selected = WeightedRandom.Select(randomPicker.ToArray());
+                    var selected = WeightedRandom.Select(weights.ToArray());
                     var resource = resources[selected];
                     
                     tilemap.SetTile(position, resource.tile);
