@@ -41,8 +41,7 @@ namespace Modular.Data
                 var key = prefix + field.Name;
                 var value = field.GetValue(obj);
 
-                // Types outside these codes, such as strings and enums like windowMode, fall
-                // through and are not stored.
+                // Types outside these codes, such as strings, fall through and are not stored.
                 switch (Type.GetTypeCode(fieldType))
                 {
                     case TypeCode.Boolean:
